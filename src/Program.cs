@@ -76,9 +76,9 @@ namespace MDATests.Performance.Tests
                     BaseEntityDeserializer.DeserializeFromBinary<PrimitiveAttributesEntity>(br);
                 }
 
-                // Neither binary timing is printed in this branch, so the stopwatch value is
-                // discarded at each Stop.
                 sw.Stop();
+                Console.WriteLine("Ellapsed: {0}", sw.ElapsedMilliseconds);
+                Console.WriteLine("Size: {0}", ms.Length);
 
                 // PROTOBUF
 
@@ -116,6 +116,8 @@ namespace MDATests.Performance.Tests
                 }
 
                 sw.Stop();
+                Console.WriteLine("Ellapsed: {0}", sw.ElapsedMilliseconds);
+                Console.WriteLine("Size: {0}", ms.Length);
             }
             else if (name.Equals("AuditFieldsSerialization", StringComparison.CurrentCultureIgnoreCase))
             {

@@ -42,9 +42,12 @@ namespace MDATests.Performance.Tests.Tests
         }
 
         [Fact]
-        public void BinarySerializationRunsToTheEnd()
+        public void BinarySerializationPrintsBothSizes()
         {
-            Assert.Equal(new[] { "Iterations: 100000" }, Run("BinarySerialization"));
+            var sizes = Sizes(Run("BinarySerialization"));
+
+            Assert.Equal(2, sizes.Length);
+            Assert.All(sizes, size => Assert.True(size > 0));
         }
 
         [Fact]
