@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using MDATests.Performance.Tests;
 using Fenlalio.CommonLibrary.SOA;
 
 namespace MDATests.Performance.Tests
